@@ -142,8 +142,10 @@ namespace SpriteSheetGen.Tests
                 Ui.Click(form, "scaleDoubleToolStripMenuItem1");
                 Ui.Click(form, "sheetToolStripMenuItem");
                 preview = Ui.OpenWindow("Sprite Sheet Preview");
-                Assert.Equal(new Size(48, 32), preview.Controls.OfType<PictureBox>().Single().Image.Size);
+                sheet = (Bitmap)preview.Controls.OfType<PictureBox>().Single().Image;
                 preview.Close();
+                Assert.Equal(new Size(48, 32), sheet.Size);
+                Assert.Equal(Ui.Colors[4].ToArgb(), sheet.GetPixel(18, 18).ToArgb());
             }
         }
 
