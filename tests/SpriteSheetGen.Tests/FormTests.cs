@@ -11,6 +11,19 @@ namespace SpriteSheetGen.Tests
 {
     public class FormTests
     {
+        static readonly string[] ScaleItems = { "scaleQuarterToolStripMenuItem", "scaleHalfToolStripMenuItem", "scaleOrigToolStripMenuItem", "scaleDoubleToolStripMenuItem1" };
+
+        /// <summary>
+        /// The picture of the one open sheet preview, which is then closed.
+        /// </summary>
+        static Image TakePreview()
+        {
+            Form preview = Ui.OpenWindow("Sprite Sheet Preview");
+            Image shown = preview.Controls.OfType<PictureBox>().Single().Image;
+            preview.Close();
+            return shown;
+        }
+
         /// <summary>
         /// Starts the program; once its Form1 is open, hands it to whileOpen. Tells whether the form was still open a moment later.
         /// </summary>
@@ -49,8 +62,7 @@ namespace SpriteSheetGen.Tests
             {
                 title = form.Text;
                 enabled = new[] { Ui.Field<GroupBox>(form, "gbSettings").Enabled, Ui.Field<ToolStripItem>(form, "previewToolStripMenuItem").Enabled, Ui.Field<ToolStripItem>(form, "generateToolStripMenuItem").Enabled };
-                checkedScales = new[] { "scaleQuarterToolStripMenuItem", "scaleHalfToolStripMenuItem", "scaleOrigToolStripMenuItem", "scaleDoubleToolStripMenuItem1" }
-                    .Select(item => Ui.Field<ToolStripMenuItem>(form, item).Checked).ToArray();
+                checkedScales = ScaleItems.Select(item => Ui.Field<ToolStripMenuItem>(form, item).Checked).ToArray();
                 logo = Ui.Field<PictureBox>(form, "pbLogo").Image.Size;
                 form.Close();
             });
@@ -112,12 +124,11 @@ namespace SpriteSheetGen.Tests
         [Fact]
         public void Each_scale_item_is_the_only_one_checked()
         {
-            string[] items = { "scaleQuarterToolStripMenuItem", "scaleHalfToolStripMenuItem", "scaleOrigToolStripMenuItem", "scaleDoubleToolStripMenuItem1" };
             using (Form1 form = new Form1())
-                foreach (string item in items.Reverse())
+                foreach (string item in ScaleItems.Reverse())
                 {
                     Ui.Click(form, item);
-                    Assert.Equal(items.Select(i => i == item), items.Select(i => Ui.Field<ToolStripMenuItem>(form, i).Checked));
+                    Assert.Equal(ScaleItems.Select(i => i == item), ScaleItems.Select(i => Ui.Field<ToolStripMenuItem>(form, i).Checked));
                 }
         }
 
@@ -133,17 +144,13 @@ namespace SpriteSheetGen.Tests
                 Ui.Click(form, "sheetToolStripMenuItem");
                 Ui.Click(form, "sheetToolStripMenuItem");
 
-                Form preview = Ui.OpenWindow("Sprite Sheet Preview");
-                Bitmap sheet = (Bitmap)preview.Controls.OfType<PictureBox>().Single().Image;
-                preview.Close();
+                Bitmap sheet = (Bitmap)TakePreview();
                 Assert.Equal(new Size(12, 8), sheet.Size);
                 Assert.Equal(Ui.Colors[4].ToArgb(), sheet.GetPixel(6, 6).ToArgb());
 
                 Ui.Click(form, "scaleDoubleToolStripMenuItem1");
                 Ui.Click(form, "sheetToolStripMenuItem");
-                preview = Ui.OpenWindow("Sprite Sheet Preview");
-                sheet = (Bitmap)preview.Controls.OfType<PictureBox>().Single().Image;
-                preview.Close();
+                sheet = (Bitmap)TakePreview();
                 Assert.Equal(new Size(48, 32), sheet.Size);
                 Assert.Equal(Ui.Colors[4].ToArgb(), sheet.GetPixel(18, 18).ToArgb());
             }
@@ -162,9 +169,7 @@ namespace SpriteSheetGen.Tests
                 // at .25x a 2 pixel frame leaves no pixel to draw
                 Ui.Field<TextBox>(form, "txtRow").Text = "1";
                 string message = Ui.Answering(() => Ui.Click(form, "sheetToolStripMenuItem")).Single();
-                Form preview = Ui.OpenWindow("Sprite Sheet Preview");
-                Image shown = preview.Controls.OfType<PictureBox>().Single().Image;
-                preview.Close();
+                Image shown = TakePreview();
                 Assert.StartsWith("Error: ", message);
                 Assert.Equal(Properties.Resources.error.Size, shown.Size);
             }
@@ -199,7 +204,7 @@ namespace SpriteSheetGen.Tests
         [Fact]
         public void Generate_saves_the_full_size_sheet_where_the_dialog_says()
         {
-            string output = Path.Combine(Ui.Folder(8), "sheet.png");
+            string output = Path.Combine(Ui.NewFolder(), "sheet.png");
             using (Form1 form = Ui.LoadedForm(Ui.Folder(8, "1.png", "2.png", "3.png")))
             {
                 Ui.Field<TextBox>(form, "txtCol").Text = "2";
@@ -221,7 +226,7 @@ namespace SpriteSheetGen.Tests
             {
                 Ui.Field<TextBox>(form, "txtCol").Text = "0";
 
-                string message = Ui.Answering(() => Ui.Click(form, "generateToolStripMenuItem"), Path.Combine(Ui.Folder(8), "sheet.png")).Single();
+                string message = Ui.Answering(() => Ui.Click(form, "generateToolStripMenuItem"), Path.Combine(Ui.NewFolder(), "sheet.png")).Single();
 
                 Assert.StartsWith("Error: ", message);
             }
@@ -235,7 +240,7 @@ namespace SpriteSheetGen.Tests
                 root = Path.GetDirectoryName(root);
             string path = Environment.GetEnvironmentVariable("PATH"), directory = Environment.CurrentDirectory;
             Environment.SetEnvironmentVariable("PATH", Path.Combine(root, "stubs") + ":" + path);
-            Environment.CurrentDirectory = Ui.Folder(8);
+            Environment.CurrentDirectory = Ui.NewFolder();
             try
             {
                 using (Form1 form = new Form1())

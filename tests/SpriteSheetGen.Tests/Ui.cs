@@ -82,7 +82,7 @@ namespace SpriteSheetGen.Tests
             return Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.Text == title);
         }
 
-        static string NewFolder()
+        public static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
