@@ -155,9 +155,18 @@ namespace SpriteSheetGen
 
             for (int i = 0; i < fileCount; i++)
             {
-                Bitmap imgFileRead = new Bitmap(filePaths[i]);
-                folderContents.Add(imgFileRead);
+                try
+                {
+                    Bitmap imgFileRead = new Bitmap(filePaths[i]);
+                    folderContents.Add(imgFileRead);
+                }
+                catch (ArgumentException)
+                {
+                    //not an image (such as a system metadata file), so not a frame
+                }
             }
+            if (folderContents.Count() == 0)
+                return;
             x_Base = Convert.ToInt16(folderContents[0].Width);
             y_Base = Convert.ToInt16(folderContents[0].Height);
         }

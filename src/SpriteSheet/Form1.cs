@@ -86,6 +86,13 @@ namespace SpriteSheetGen
                 Enable();
                 //create a new sheet
                 mySheet = new Sheet(projectFolder);
+                //a folder without images gives no frames to work with
+                if (mySheet.folderContents.Count() == 0)
+                {
+                    Disable();
+                    MessageBox.Show("No images in the folder!");
+                    return;
+                }
                 //set the logo in the settings to the first frame in the folder (to give the user and idea of the starting frame)
                 pbLogo.Image = mySheet.folderContents[0];
 
@@ -162,7 +169,7 @@ namespace SpriteSheetGen
         /// <param name="e"></param>
         private void sheetToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (Convert.ToInt16(txtCol.Text) < 1 || Convert.ToInt16(txtRow.Text) < 1)
+            if (!Int16.TryParse(txtCol.Text, out short columns) || !Int16.TryParse(txtRow.Text, out short rows) || columns < 1 || rows < 1)
                 MessageBox.Show("Colomns can't be less than 1!\nRows can't be less than 1!");
             else if (!sheetPreviewOpen)
             {
@@ -237,7 +244,12 @@ namespace SpriteSheetGen
         private void generateToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //generate a sprite sheet based on the user givin rows and columns, which return as an image. Crashing could occure hear if the user gives a sheet to big for their pc to handle
-            Bitmap send = mySheet.NewSheet(Convert.ToInt16(txtCol.Text), Convert.ToInt16(txtRow.Text));
+            if (!Int16.TryParse(txtCol.Text, out short columns) || !Int16.TryParse(txtRow.Text, out short rows) || columns < 1 || rows < 1)
+            {
+                MessageBox.Show("Colomns can't be less than 1!\nRows can't be less than 1!");
+                return;
+            }
+            Bitmap send = mySheet.NewSheet(columns, rows);
             output = "";
             saveFileDialog1.Filter = "PNG | *.png";
             saveFileDialog1.ShowDialog();

@@ -45,6 +45,9 @@ namespace SpriteSheetGen.Tests
             using (window)
             {
                 Button play = (Button)window.Controls["Play"];
+                window.Controls["FPS"].Text = "0";
+                Assert.Equal(new[] { "FPS can't be less than 1!" }, Ui.Answering(() => play.PerformClick()));
+                Assert.Equal(new[] { true, true, true, true, true }, InputsEnabled(window));
                 window.Controls["FPS"].Text = "50";
 
                 play.PerformClick();
@@ -81,6 +84,14 @@ namespace SpriteSheetGen.Tests
                     Ui.Pump(300);
                 }));
                 Assert.Equal(new[] { true, true, true, true, true }, InputsEnabled(window));
+
+                window.Controls["Start"].Text = "x";
+                window.Controls["End"].Text = "3";
+                Assert.Equal(new[] { "Manual frame setup error!" }, Ui.Answering(() =>
+                {
+                    play.PerformClick();
+                    Ui.Pump(300);
+                }));
             }
         }
 

@@ -12,6 +12,7 @@ namespace SpriteSheetGen.Tests
     public class FormTests
     {
         static readonly string[] ScaleItems = { "scaleQuarterToolStripMenuItem", "scaleHalfToolStripMenuItem", "scaleOrigToolStripMenuItem", "scaleDoubleToolStripMenuItem1" };
+        const string SizeRefusal = "Colomns can't be less than 1!\nRows can't be less than 1!";
 
         /// <summary>
         /// The picture of the one open sheet preview, which is then closed.
@@ -88,9 +89,11 @@ namespace SpriteSheetGen.Tests
         }
 
         [Fact]
-        public void Load_Folder_takes_every_file_sorted_by_name_as_a_frame()
+        public void Load_Folder_takes_every_image_sorted_by_name_as_a_frame()
         {
-            using (Form1 form = Ui.LoadedForm(Ui.Folder(4, "b.png", "a.png", "c.png")))
+            string dir = Ui.Folder(4, "b.png", "a.png", "c.png");
+            File.WriteAllText(Path.Combine(dir, "b.txt"), "not an image");
+            using (Form1 form = Ui.LoadedForm(dir))
             {
                 Bitmap first = (Bitmap)Ui.Field<PictureBox>(form, "pbLogo").Image;
                 Assert.Equal(Ui.Colors[1].ToArgb(), first.GetPixel(0, 0).ToArgb());
@@ -102,6 +105,8 @@ namespace SpriteSheetGen.Tests
                 Assert.True(Ui.Field<ToolStripItem>(form, "previewToolStripMenuItem").Enabled);
                 Assert.True(Ui.Field<ToolStripItem>(form, "generateToolStripMenuItem").Enabled);
             }
+            using (Form1 form = Ui.LoadedForm(Ui.NewFolder()))
+                Assert.False(Ui.Field<ToolStripItem>(form, "previewToolStripMenuItem").Enabled);
         }
 
         [Fact]
@@ -161,9 +166,11 @@ namespace SpriteSheetGen.Tests
         {
             using (Form1 form = Ui.LoadedForm(Ui.Folder(2, "1.png", "2.png")))
             {
+                Ui.Field<TextBox>(form, "txtCol").Text = "x";
+                Assert.Equal(new[] { SizeRefusal }, Ui.Answering(() => Ui.Click(form, "sheetToolStripMenuItem")));
+                Ui.Field<TextBox>(form, "txtCol").Text = "2";
                 Ui.Field<TextBox>(form, "txtRow").Text = "0";
-                Assert.Equal(new[] { "Colomns can't be less than 1!\nRows can't be less than 1!" },
-                    Ui.Answering(() => Ui.Click(form, "sheetToolStripMenuItem")));
+                Assert.Equal(new[] { SizeRefusal }, Ui.Answering(() => Ui.Click(form, "sheetToolStripMenuItem")));
                 Assert.Null(Ui.OpenWindow("Sprite Sheet Preview"));
 
                 // at .25x a 2 pixel frame leaves no pixel to draw
@@ -220,13 +227,20 @@ namespace SpriteSheetGen.Tests
         }
 
         [Fact]
-        public void Generate_shows_a_failure()
+        public void Generate_refuses_a_size_below_1_and_shows_a_failure()
         {
+            string output = Path.Combine(Ui.NewFolder(), "sheet.png");
             using (Form1 form = Ui.LoadedForm(Ui.Folder(8, "1.png")))
             {
+                Ui.Field<TextBox>(form, "txtCol").Text = "x";
+                Assert.Equal(new[] { SizeRefusal }, Ui.Answering(() => Ui.Click(form, "generateToolStripMenuItem"), output));
                 Ui.Field<TextBox>(form, "txtCol").Text = "0";
+                Assert.Equal(new[] { SizeRefusal }, Ui.Answering(() => Ui.Click(form, "generateToolStripMenuItem"), output));
+                Assert.False(File.Exists(output));
 
-                string message = Ui.Answering(() => Ui.Click(form, "generateToolStripMenuItem"), Path.Combine(Ui.NewFolder(), "sheet.png")).Single();
+                // too big a sheet for a bitmap
+                Ui.Field<TextBox>(form, "txtCol").Text = Ui.Field<TextBox>(form, "txtRow").Text = "32767";
+                string message = Ui.Answering(() => Ui.Click(form, "generateToolStripMenuItem"), output).Single();
 
                 Assert.StartsWith("Error: ", message);
             }

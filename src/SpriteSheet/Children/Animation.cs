@@ -253,7 +253,7 @@ namespace SpriteSheetGen
             cF += 1;
             if ((start.Text != "") && (end.Text != ""))
             {
-                if ((Convert.ToInt16(start.Text) >= 1) && (Convert.ToInt16(start.Text) <= Convert.ToInt16(end.Text)) && (Convert.ToInt16(end.Text) <= Frames.Count()))
+                if (Int16.TryParse(start.Text, out _) && Int16.TryParse(end.Text, out _) && (Convert.ToInt16(start.Text) >= 1) && (Convert.ToInt16(start.Text) <= Convert.ToInt16(end.Text)) && (Convert.ToInt16(end.Text) <= Frames.Count()))
                 { 
                 if ((cF) < Convert.ToInt16(start.Text) - 1 || (cF) > Convert.ToInt16(end.Text) - 1)
                 {
@@ -322,11 +322,16 @@ namespace SpriteSheetGen
             }
             else if (!play)
             {
+                if (!Int16.TryParse(fps.Text, out short rate) || rate < 1)
+                {
+                    MessageBox.Show("FPS can't be less than 1!");
+                    return;
+                }
                 p_p.BackColor = Color.LightGreen;
                 DisableControls();
                 play = true;
 
-                myTimer.Interval = 1000 / Convert.ToInt16(fps.Text);
+                myTimer.Interval = 1000 / rate;
 
                 myTimer.Start();
             }
