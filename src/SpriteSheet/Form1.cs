@@ -180,9 +180,9 @@ namespace SpriteSheetGen
                 //issue, lower the download scale gives the viewer more insight when at 1x or lower scale. *in sheet scale menu
                 //Also, sprite sheets can't be viewed with the eye in a preview window because of size, they can't be re-sized, so if they are big, you will only be able to export them
                 if (scaleDoubleToolStripMenuItem1.Checked)
-                    sheetBox.Image = mySheet.NewSheetPreview(Convert.ToInt16(txtCol.Text), Convert.ToInt16(txtRow.Text), upScale, false);
+                    sheetBox.Image = mySheet.NewSheetPreview(columns, rows, upScale, false);
                 else
-                    sheetBox.Image = mySheet.NewSheetPreview(Convert.ToInt16(txtCol.Text), Convert.ToInt16(txtRow.Text), downScale, true);
+                    sheetBox.Image = mySheet.NewSheetPreview(columns, rows, downScale, true);
                 Form sheetPreview = new Form();
                 sheetPreview.FormClosed += SheetPreview_Close;
                 sheetPreview.ControlBox = true;
