@@ -253,11 +253,11 @@ namespace SpriteSheetGen
             cF += 1;
             if ((start.Text != "") && (end.Text != ""))
             {
-                if (Int16.TryParse(start.Text, out _) && Int16.TryParse(end.Text, out _) && (Convert.ToInt16(start.Text) >= 1) && (Convert.ToInt16(start.Text) <= Convert.ToInt16(end.Text)) && (Convert.ToInt16(end.Text) <= Frames.Count()))
+                if (Int16.TryParse(start.Text, out short first) && Int16.TryParse(end.Text, out short last) && (first >= 1) && (first <= last) && (last <= Frames.Count()))
                 { 
-                if ((cF) < Convert.ToInt16(start.Text) - 1 || (cF) > Convert.ToInt16(end.Text) - 1)
+                if ((cF) < first - 1 || (cF) > last - 1)
                 {
-                    cF = Convert.ToInt16(start.Text) -1;
+                    cF = first -1;
                 }
                 aniBox.Image = Frames[cF];
                 frame_number.Text = (cF + 1).ToString();
