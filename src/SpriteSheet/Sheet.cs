@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 
@@ -50,7 +51,7 @@ namespace SpriteSheetGen
         ////////////////////
         public Sheet(Image gifImg)
         {
-            System.Drawing.Imaging.FrameDimension frameDimension = new System.Drawing.Imaging.FrameDimension(gifImg.FrameDimensionsList[0]);
+            FrameDimension frameDimension = new FrameDimension(gifImg.FrameDimensionsList[0]);
 
             // Gets the number of frames from the animation
             int frameNum = gifImg.GetFrameCount(frameDimension);
@@ -59,8 +60,7 @@ namespace SpriteSheetGen
                 // Selects one frame at a time.
                 gifImg.SelectActiveFrame(frameDimension, i);
 
-                Bitmap tmpBmp = new Bitmap(gifImg);
-                folderContents.Add(tmpBmp);
+                folderContents.Add(new Bitmap(gifImg));
             }
             x_Base = Convert.ToInt16(folderContents[0].Width);
             y_Base = Convert.ToInt16(folderContents[0].Height);
@@ -71,7 +71,7 @@ namespace SpriteSheetGen
         {
             try
             {
-                int filesMax = System.Linq.Enumerable.Count(folderContents) - 1;
+                int filesMax = folderContents.Count() - 1;
 
 
                 x_Max = x_Base * columns;
@@ -101,8 +101,7 @@ namespace SpriteSheetGen
             catch (Exception x)
             {
                 MessageBox.Show("Error: " + x.Message);
-                Bitmap outputImg = new Bitmap(256, 256);
-                return outputImg;
+                return new Bitmap(256, 256);
             }
         }
         ////////////////////
@@ -110,7 +109,7 @@ namespace SpriteSheetGen
         {
             try
             {
-                int filesMax = System.Linq.Enumerable.Count(folderContents) - 1;
+                int filesMax = folderContents.Count() - 1;
 
 
                 x_Max = x_Base * columns;
@@ -143,7 +142,7 @@ namespace SpriteSheetGen
             catch (Exception x)
             {
                 MessageBox.Show("Error: " + x.Message);
-                return SpriteSheetGen.Properties.Resources.error;
+                return Properties.Resources.error;
             }
         }
         ////////////////////
@@ -157,8 +156,7 @@ namespace SpriteSheetGen
             {
                 try
                 {
-                    Bitmap imgFileRead = new Bitmap(filePaths[i]);
-                    folderContents.Add(imgFileRead);
+                    folderContents.Add(new Bitmap(filePaths[i]));
                 }
                 catch (ArgumentException)
                 {
