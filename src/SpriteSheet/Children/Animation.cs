@@ -19,7 +19,7 @@ namespace SpriteSheetGen
 
         PictureBox aniBox;
         Form preWindow;
-        int cF = 0;
+        int currentFrame = 0;
 
         Label frame_number,
               //Start label
@@ -34,7 +34,7 @@ namespace SpriteSheetGen
         //Back button
         Button back,
                //Play button
-               p_p,
+               playPause,
                //forward button
                next;
 
@@ -74,11 +74,11 @@ namespace SpriteSheetGen
             //let it align with the left and top
             aniBox.Anchor = AnchorStyles.Top | AnchorStyles.Left;
             //put the first frame in the animation box
-            aniBox.Image = Frames[cF];
+            aniBox.Image = Frames[currentFrame];
             #endregion
 
             //hard coded value, i know, but the form isn't supposed to be resizable so +/- is irrelevant.
-            int cent = 256;
+            int center = 256;
             #region Setup Animation Controls
             //set back controls
             back = new System.Windows.Forms.Button
@@ -86,16 +86,16 @@ namespace SpriteSheetGen
                 Name = "Back",
                 Text = "<<",
                 Top = 522,
-                Left = cent - 47,
+                Left = center - 47,
                 Size = new System.Drawing.Size(35, 25)
             };
             //set play controls
-            p_p = new System.Windows.Forms.Button
+            playPause = new System.Windows.Forms.Button
             {
                 Name = "Play",
                 Text = "Play",
                 Top = 522,
-                Left = cent - 12,
+                Left = center - 12,
                 Size = new System.Drawing.Size(45, 25)
             };
             //set next controls
@@ -104,16 +104,16 @@ namespace SpriteSheetGen
                 Name = "Next",
                 Text = ">>",
                 Top = 522,
-                Left = cent + 33,
+                Left = center + 33,
                 Size = new System.Drawing.Size(35, 25)
             };
             //Set current frame indicator
             frame_number = new System.Windows.Forms.Label
             {
                 Name = "FrameNumber",
-                Text = (cF + 1).ToString(),
+                Text = (currentFrame + 1).ToString(),
                 Top = 523,
-                Left = cent + 75,
+                Left = center + 75,
                 BorderStyle = BorderStyle.FixedSingle,
                 Width = 35
             };
@@ -179,7 +179,7 @@ namespace SpriteSheetGen
             {
                 Name = "cbAutoZoom",
                 Top = 541,
-                Left = cent + 75,
+                Left = center + 75,
                 Checked = true
             };
             autoZoomOn.CheckedChanged += autoZoom_Check;
@@ -199,7 +199,7 @@ namespace SpriteSheetGen
             //back button click event
             back.Click += back_Click;
             //play button click event
-            p_p.Click += p_p_Click;
+            playPause.Click += playPause_Click;
             //next button click event
             next.Click += next_Click;
             #endregion
@@ -209,7 +209,7 @@ namespace SpriteSheetGen
             preWindow.ControlBox = true;
             preWindow.Controls.Add(aniBox);
             preWindow.Controls.Add(back);
-            preWindow.Controls.Add(p_p);
+            preWindow.Controls.Add(playPause);
             preWindow.Controls.Add(next);
             preWindow.Controls.Add(start);
             preWindow.Controls.Add(end);
@@ -250,32 +250,32 @@ namespace SpriteSheetGen
         /// <param name="e"></param>
         private void timer_Tick(object sender, EventArgs e)
         {
-            cF += 1;
+            currentFrame += 1;
             if ((start.Text != "") && (end.Text != ""))
             {
                 if (Int16.TryParse(start.Text, out short first) && Int16.TryParse(end.Text, out short last) && (first >= 1) && (first <= last) && (last <= Frames.Count()))
                 { 
-                if ((cF) < first - 1 || (cF) > last - 1)
+                if (currentFrame < first - 1 || currentFrame > last - 1)
                 {
-                    cF = first -1;
+                    currentFrame = first -1;
                 }
-                aniBox.Image = Frames[cF];
-                frame_number.Text = (cF + 1).ToString();
+                aniBox.Image = Frames[currentFrame];
+                frame_number.Text = (currentFrame + 1).ToString();
         }else
                 {
                     myTimer.Stop();
                     MessageBox.Show("Manual frame setup error!");
-                    p_p.PerformClick();
+                    playPause.PerformClick();
                 }
             }
             else
             {
-                if ((cF) > Frames.Count() - 1)
+                if (currentFrame > Frames.Count() - 1)
                 {
-                    cF = 0;
+                    currentFrame = 0;
                 }
-                aniBox.Image = Frames[cF];
-                frame_number.Text = (cF + 1).ToString();
+                aniBox.Image = Frames[currentFrame];
+                frame_number.Text = (currentFrame + 1).ToString();
             }
         }
 
@@ -296,24 +296,24 @@ namespace SpriteSheetGen
         /// <param name="e"></param>
         private void next_Click(object sender, EventArgs e)
         {
-            cF++;
-            if ((cF) > Frames.Count() - 1)
-                cF = 0;
+            currentFrame++;
+            if (currentFrame > Frames.Count() - 1)
+                currentFrame = 0;
 
-            aniBox.Image = Frames[cF];
-            frame_number.Text = (cF + 1).ToString();
+            aniBox.Image = Frames[currentFrame];
+            frame_number.Text = (currentFrame + 1).ToString();
         }
         /// <summary>
         /// toggles the animation on and off
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void p_p_Click(object sender, EventArgs e)
+        private void playPause_Click(object sender, EventArgs e)
         {
             if (play)
             {
-                p_p.BackColor = Color.Empty;
-                p_p.UseVisualStyleBackColor = true;
+                playPause.BackColor = Color.Empty;
+                playPause.UseVisualStyleBackColor = true;
                 play = false;
 
                 EnableControls();
@@ -327,7 +327,7 @@ namespace SpriteSheetGen
                     MessageBox.Show("FPS can't be less than 1!");
                     return;
                 }
-                p_p.BackColor = Color.LightGreen;
+                playPause.BackColor = Color.LightGreen;
                 DisableControls();
                 play = true;
 
@@ -343,12 +343,12 @@ namespace SpriteSheetGen
         /// <param name="e"></param>
         private void back_Click(object sender, EventArgs e)
         {
-            cF--;
-            if (cF < 0)
-                cF = Frames.Count() - 1;
+            currentFrame--;
+            if (currentFrame < 0)
+                currentFrame = Frames.Count() - 1;
             
-            aniBox.Image = Frames[cF];
-            frame_number.Text = (cF + 1).ToString();
+            aniBox.Image = Frames[currentFrame];
+            frame_number.Text = (currentFrame + 1).ToString();
         }
 
         /// <summary>
