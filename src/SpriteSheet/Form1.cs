@@ -226,10 +226,10 @@ namespace SpriteSheetGen
             {
             //this is need because you have to give the animation constructor an image and dimension that is found in the sheet.
             Point dim = new Point(mySheet.x_Base, mySheet.y_Base);
-            //create the animation of type form2 just sheet preview
-            Animation form2 = new Animation(dim, mySheet.folderContents);
+            //create the animation preview, just like the sheet preview
+            Animation animationPreview = new Animation(dim, mySheet.folderContents);
             //display the form
-            form2.Show();
+            animationPreview.Show();
             }
         #endregion
         #endregion
@@ -249,13 +249,13 @@ namespace SpriteSheetGen
                 MessageBox.Show("Colomns can't be less than 1!\nRows can't be less than 1!");
                 return;
             }
-            Bitmap send = mySheet.NewSheet(columns, rows);
+            Bitmap generatedSheet = mySheet.NewSheet(columns, rows);
             output = "";
             saveFileDialog1.Filter = "PNG | *.png";
             saveFileDialog1.ShowDialog();
             output = saveFileDialog1.FileName;
             if (output != "")
-                send.Save(output);
+                generatedSheet.Save(output);
         }
         #endregion
 
